@@ -35,9 +35,13 @@ public class BS_AlienGenerator : MonoBehaviour {
     public GameObject spawnPos9;
 
     void Update () {
+        spawnTimer += Time.deltaTime;
 
-       
-        
+        if (spawnTimer >= spawnInterval)
+        {
+            spawnTimer = 0.0f;
+            Spawn();
+        }
     }
 
     void Spawn()
