@@ -115,8 +115,9 @@ public static class Scenes
         collider.isBullet = plain;
         collider.isPowerBullet = !plain;
         collider.pref_SkyBombWave = Prefab("SkyBombWave", typeof(BulletCollider_Player), typeof(CircleCollider2D));
-        collider.pref_SkyBombWave.GetComponent<BulletCollider_Player>().isSkyBomb = true;
-        collider.pref_SkyBombWave.GetComponent<BulletCollider_Player>().skyBombWaveScaleTo = 3f;
+        var wave = collider.pref_SkyBombWave.GetComponent<BulletCollider_Player>();
+        wave.isSkyBomb = true;
+        wave.skyBombWaveScaleTo = 3f;
         return shot;
     }
 

@@ -374,7 +374,8 @@ namespace UnityEngine.SceneManagement
         internal static void EndFrame()
         {
             if (loading == null) return;
-            foreach (var gameObject in Host.scene.ToList()) Host.Remove(gameObject);
+            foreach (var gameObject in Host.scene) gameObject.inScene = false;
+            Host.scene.Clear();
             active = loading;
             loading = null;
             builders[active]();
