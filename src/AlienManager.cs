@@ -12,7 +12,8 @@ public class AlienManager : MonoBehaviour {
     public GameObject Bullet_Alien;
 
     private float fireTimer;
-    private float nextFireTimer;
+    // No shot until InitialFire sets the first delay.
+    private float nextFireTimer = float.MaxValue;
 
     private GameObject thisBound;
     private GameObject thisPlayer;

@@ -243,6 +243,8 @@ public class BulletCollider_Player : MonoBehaviour
 
             iTween.FadeTo(coll.gameObject, iTween.Hash("a", 0, "time", 0.25f));
             iTween.ShakePosition(coll.gameObject, iTween.Hash("x", 0.1f, "time", 0.25f));
+            // Stops further shots scoring on the UFO while it plays out.
+            coll.gameObject.GetComponent<Collider2D>().enabled = false;
             // Removal is held back 0.3 s so the 0.25 s fade and shake can play out first.
             Destroy(coll.gameObject, 0.3f);
             if (isBullet)

@@ -33,6 +33,8 @@ public class MultiplerManager : MonoBehaviour {
                 meter = 0;
                 multIsActive = true;
                 Instantiate(TXT_MultActive, MultActiveTxt_Pos, Quaternion.identity);
+                // A refill while it is on restarts the time, and leaves no end call behind.
+                CancelInvoke("MultDeactivate");
                 Invoke("MultDeactivate", multTime);
             }
         }

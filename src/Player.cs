@@ -174,6 +174,7 @@ public class Player : MonoBehaviour {
 				// A power bullet is used up by a single shot.
 				thisBullet = Instantiate(pref_PowerBullet, new Vector2(this.transform.position.x, this.transform.position.y + bulletSpnYoffset), Quaternion.identity) as GameObject;
 				PowerBulletIsActive = false;
+				this.CancelInvoke("PowerBulletDeactivate");
 				Instantiate(AUD_PowerBullet);
 
 			}
@@ -267,17 +268,20 @@ public class Player : MonoBehaviour {
 			// held power bullet.
 			thisBullet = Instantiate(pref_PowerBullet, new Vector2(this.transform.position.x, this.transform.position.y + bulletSpnYoffset), Quaternion.identity) as GameObject;
 			PowerBulletIsActive = false;
+			this.CancelInvoke("PowerBulletDeactivate");
 			Instantiate(AUD_PowerBullet);
 			thisBullet.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, 2.0f) * bulletSpeed);
 			this.fireTimer = 0;
 		}
 
 		// This is a one-frame trigger. It is cleared at once so the fade-in and timer start only
-		// once. The shield lasts 7 s, then fades for 0.5 s.
+		// once. The shield lasts 7 s from its latest pickup, then fades for 0.5 s.
 		if(shieldIsActive){
 			shieldIsActive = false;
 			shield.SetActive(true);
 			iTween.FadeTo(shield, iTween.Hash("a", 1, "time", 0.5f, "easetype", iTween.EaseType.linear));
+			this.CancelInvoke("ShieldDeactivate");
+			this.CancelInvoke("TurnOffShield");
 			this.Invoke("ShieldDeactivate", 7.0f);
 			Instantiate(Aud_ShieldActivate);
 			
@@ -287,23 +291,24 @@ public class Player : MonoBehaviour {
 		/// time bill for powerups
 		/// </summary>
 		if(UnlimitedFireIsActive){
-			// A second pickup within 4.5 s queues another restore, and each queued restore sets
-			// the rate back to 0.65 when it runs.
+			// A second pickup within 4.5 s replaces the pending restore, so the rate goes back to
+			// 0.65 4.5 s after the latest pickup.
 			Player.fireRate = 0.1f;
 			UnlimitedFireIsActive = false;
+			this.CancelInvoke("UnlimitedFireDeactivate");
 			this.Invoke("UnlimitedFireDeactivate", 4.5f);
 		}
-		// These flags stay set until their deactivate call runs, so a call is queued every frame.
-		// The earliest one ends the power-up 4.5 s after it started.
-		if(multiFireIsActive){
+		// These flags stay set until their deactivate call runs, so a call is queued only while
+		// none is pending. It ends the power-up 4.5 s after it started.
+		if(multiFireIsActive && !this.IsInvoking("MultiFireDeactivate")){
 			this.Invoke("MultiFireDeactivate", 4.5f);
 		}
 		// The power bullet ends either when it is fired or when the 6 s call runs, whichever comes
-		// first.
-		if(PowerBulletIsActive){
+		// first; firing it cancels the call.
+		if(PowerBulletIsActive && !this.IsInvoking("PowerBulletDeactivate")){
 			this.Invoke("PowerBulletDeactivate", 6.0f);	
 		}
-		if(QuadFireIsActive){
+		if(QuadFireIsActive && !this.IsInvoking("QuadFireDeactivate")){
 			this.Invoke("QuadFireDeactivate", 4.5f);
 		}
 

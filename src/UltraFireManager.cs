@@ -22,6 +22,7 @@ public class UltraFireManager : MonoBehaviour {
         {
             addRapidFire = false;
             RapidFireIsActive = true;
+            CancelInvoke("RapidFireDeactivate");
             Invoke("RapidFireDeactivate", rapidFireTime);
         }
 	}

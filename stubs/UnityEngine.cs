@@ -101,6 +101,8 @@ namespace UnityEngine
         internal bool started;
 
         public void Invoke(string methodName, float time) => Host.timers.Add((this, Time.time + time, methodName));
+        public bool IsInvoking(string methodName) => Host.timers.Any(t => t.owner == this && methodName.Equals(t.work));
+        public void CancelInvoke(string methodName) => Host.timers.RemoveAll(t => t.owner == this && methodName.Equals(t.work));
 
         // Runs to its first yield at once, as the engine does; it ends with its object.
         public void StartCoroutine(IEnumerator routine) => Host.Resume(this, routine);
@@ -285,8 +287,7 @@ namespace UnityEngine
             foreach (var behaviour in Live<MonoBehaviour>()) Send(behaviour, "Update");
             foreach (var timer in timers.Where(t => t.due <= Time.time).ToList())
             {
-                timers.Remove(timer);
-                if (!timer.owner.gameObject.inScene) continue;
+                if (!timers.Remove(timer) || !timer.owner.gameObject.inScene) continue;
                 if (timer.work is string method) Send(timer.owner, method);
                 else Resume(timer.owner, (IEnumerator)timer.work);
             }

@@ -49,6 +49,8 @@ public class ShipTests
         Assert.Equal(shots, Play.Shoot().Length);
         Play.Run(0.1f);
         Assert.Single(Play.Shoot());
+        Play.Hit(Play.Thing(pickup));
+        Assert.Equal(shots, Play.Shoot().Length);
     }
 
     [Fact]
@@ -70,6 +72,9 @@ public class ShipTests
         Play.Hit(Play.Thing("PU_PowerBullet"));
         Assert.True(Play.Shoot().Single().GetComponent<BulletCollider_Player>().isPowerBullet);
         Assert.False(Play.Shoot().Single().GetComponent<BulletCollider_Player>().isPowerBullet);
+        Play.Hit(Play.Thing("PU_PowerBullet"));
+        Play.Run(4f);
+        Assert.True(Player.PowerBulletIsActive);
 
         Play.Load(Scenes.Stage);
         Play.Hit(Play.Thing("PU_PowerBullet"));

@@ -26,7 +26,9 @@ public class StageTests
     {
         Play.Load(Scenes.Stage);
         int before = TextManager.currentScore;
-        Play.Hit(Play.Thing("UFO"));
+        Player.multiFireIsActive = true;
+        var ufo = Play.Thing("UFO");
+        foreach (var shot in Play.Shoot()) Host.Contact(shot, ufo);
         Assert.Equal(before + 15, TextManager.currentScore);
         MultiplerManager.multIsActive = true;
         Play.Hit(Play.Thing("UFO"));
@@ -178,6 +180,7 @@ public class StageTests
         var manager = invader.GetComponent<AlienManager>();
         var renderer = invader.GetComponent<SpriteRenderer>();
         Play.Run(0.5f);
+        Assert.Empty(Play.All("BulletAlien"));
         Assert.Same(manager.startingImage, renderer.sprite);
         Play.Run(1f);
         Assert.Same(manager.altImage, renderer.sprite);
