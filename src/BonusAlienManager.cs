@@ -95,7 +95,7 @@ public class BonusAlienManager : MonoBehaviour
             thisAlienpref = pref_Alien5;
         }
         //spawn 'thisAlien' into the scene, at the location of 'thisSpawnPos'
-        thisAlien = Instantiate(thisAlienpref, thisSpawnPos.transform.position, Quaternion.identity) as GameObject;
+        thisAlien = Instantiate(thisAlienpref, thisSpawnPos.transform.position, Quaternion.identity);
         //**give Alien Physics
         rb = thisAlien.GetComponent<Rigidbody2D>();
         thisColl = thisAlien.GetComponent<CircleCollider2D>();

@@ -157,7 +157,7 @@ public class Player : MonoBehaviour {
 			/// Basic Bullet Fields
 			/// </summary>
 			if(PowerBulletIsActive == false && multiFireIsActive == false){
-				thisBullet = Instantiate(pref_Bullet, new Vector2(this.transform.position.x, this.transform.position.y + bulletSpnYoffset), Quaternion.identity) as GameObject;
+				thisBullet = Instantiate(pref_Bullet, new Vector2(this.transform.position.x, this.transform.position.y + bulletSpnYoffset), Quaternion.identity);
 				Instantiate(AUD_PlayerFire);
 				}
 		
@@ -172,7 +172,7 @@ public class Player : MonoBehaviour {
 			/// </summary>
 			if(PowerBulletIsActive == true && multiFireIsActive == false){
 				// A power bullet is used up by a single shot.
-				thisBullet = Instantiate(pref_PowerBullet, new Vector2(this.transform.position.x, this.transform.position.y + bulletSpnYoffset), Quaternion.identity) as GameObject;
+				thisBullet = Instantiate(pref_PowerBullet, new Vector2(this.transform.position.x, this.transform.position.y + bulletSpnYoffset), Quaternion.identity);
 				PowerBulletIsActive = false;
 				this.CancelInvoke("PowerBulletDeactivate");
 				Instantiate(AUD_PowerBullet);
@@ -200,9 +200,9 @@ public class Player : MonoBehaviour {
 
 				// All three bullets start at the same point. The side ones are turned by ±45
 				// degrees and pushed sideways 0.5 for every 2.0 upward.
-				thisBullet = Instantiate(pref_Bullet, new Vector2(this.transform.position.x, this.transform.position.y + bulletSpnYoffset), Quaternion.identity) as GameObject;				
-				thisBullet1 = Instantiate(pref_Bullet, new Vector2(this.transform.position.x, this.transform.position.y + bulletSpnYoffset), Quaternion.identity) as GameObject;
-				thisBullet2 = Instantiate(pref_Bullet, new Vector2(this.transform.position.x, this.transform.position.y + bulletSpnYoffset), Quaternion.identity) as GameObject;
+				thisBullet = Instantiate(pref_Bullet, new Vector2(this.transform.position.x, this.transform.position.y + bulletSpnYoffset), Quaternion.identity);				
+				thisBullet1 = Instantiate(pref_Bullet, new Vector2(this.transform.position.x, this.transform.position.y + bulletSpnYoffset), Quaternion.identity);
+				thisBullet2 = Instantiate(pref_Bullet, new Vector2(this.transform.position.x, this.transform.position.y + bulletSpnYoffset), Quaternion.identity);
 
 				/// 
 				/// Rotate bullets to adjust direction
@@ -231,10 +231,10 @@ public class Player : MonoBehaviour {
 				Instantiate(AUD_QuadFire);
 				Instantiate(AUD_QuadFire);
 
-				thisBullet = Instantiate(pref_Bullet, new Vector2(this.QuadFireSpawnPos1.transform.position.x, this.QuadFireSpawnPos1.transform.position.y), Quaternion.identity) as GameObject;				
-				thisBullet1 = Instantiate(pref_Bullet, new Vector2(QuadFireSpawnPos2.transform.position.x, QuadFireSpawnPos2.transform.position.y), Quaternion.identity) as GameObject;
-				thisBullet2 = Instantiate(pref_Bullet, new Vector2(QuadFireSpawnPos3.transform.position.x, QuadFireSpawnPos3.transform.position.y), Quaternion.identity) as GameObject;
-				thisBullet3 = Instantiate(pref_Bullet, new Vector2(QuadFireSpawnPos4.transform.position.x, QuadFireSpawnPos4.transform.position.y), Quaternion.identity) as GameObject;
+				thisBullet = Instantiate(pref_Bullet, new Vector2(this.QuadFireSpawnPos1.transform.position.x, this.QuadFireSpawnPos1.transform.position.y), Quaternion.identity);				
+				thisBullet1 = Instantiate(pref_Bullet, new Vector2(QuadFireSpawnPos2.transform.position.x, QuadFireSpawnPos2.transform.position.y), Quaternion.identity);
+				thisBullet2 = Instantiate(pref_Bullet, new Vector2(QuadFireSpawnPos3.transform.position.x, QuadFireSpawnPos3.transform.position.y), Quaternion.identity);
+				thisBullet3 = Instantiate(pref_Bullet, new Vector2(QuadFireSpawnPos4.transform.position.x, QuadFireSpawnPos4.transform.position.y), Quaternion.identity);
 
 				// Different force multipliers spread the four bullets apart vertically. With
 				// bulletSpeed 100, the upward forces are 200, 300, 350 and 400.
@@ -266,7 +266,7 @@ public class Player : MonoBehaviour {
 			
 			// Rapid fire ignores input and fires a power bullet each cooldown. It also spends any
 			// held power bullet.
-			thisBullet = Instantiate(pref_PowerBullet, new Vector2(this.transform.position.x, this.transform.position.y + bulletSpnYoffset), Quaternion.identity) as GameObject;
+			thisBullet = Instantiate(pref_PowerBullet, new Vector2(this.transform.position.x, this.transform.position.y + bulletSpnYoffset), Quaternion.identity);
 			PowerBulletIsActive = false;
 			this.CancelInvoke("PowerBulletDeactivate");
 			Instantiate(AUD_PowerBullet);
