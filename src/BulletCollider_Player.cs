@@ -68,7 +68,7 @@ public class BulletCollider_Player : MonoBehaviour
     {
         // Three-second lifetime cap for any shot that never hits anything. A sky bomb also
         // schedules its own 0.25 s destroy below, and whichever fires first removes it.
-        UnityEngine.Object.Destroy(gameObject, 3f);
+        Destroy(gameObject, 3f);
 
         thisCamera = GameObject.FindGameObjectWithTag("MainCamera");
 
